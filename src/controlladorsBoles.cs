@@ -27,6 +27,7 @@ public class controlladorsBoles : MonoBehaviour {
 		if( name == "plataforma_00" ) moureBolaToDestroy(this.gameObject);
 	}
 	virtual public void moureBolaToDestroy(GameObject obj){
+		iTween.MoveTo(obj, GameObject.Find("controlladorDestroy").transform.position, 2);
 	}
 	/// <summary>
 	/// Once the ball leaves a "plataformes" trigger it collides solidly again, ending a drop

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public class gameControl : MonoBehaviour {
+	public bool isNight;
+
+	virtual public bool getIsNight () {
+		return isNight;
+	}
+}
