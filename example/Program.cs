@@ -43,6 +43,21 @@ public static class Program {
 		return bola;
 	}
 
+	// The character selection screen, between two other menu screens, with its buttons.
+	public static MenuController Menu() {
+		MenuController menu = Obj("Controller").AddComponent<MenuController>();
+		menu.pantalles = new[] { Obj("pantallaInici"), Obj("pantallaPersos"), Obj("pantallaJoc") };
+		menu.pantallaActual = 1;
+		menu.pantalles[0].SetActive(false);
+		menu.pantalles[2].SetActive(false);
+		persoSelector selector = Obj("perso").AddComponent<persoSelector>();
+		GameObject pivot = Obj("PivotSelected");
+		foreach (string name in new[] { "perso1", "perso2", "perso3", "perso4", "atras_pantalla", "continuar_pantalla" })
+			Obj(name, name.StartsWith("perso") ? pivot : null).AddComponent<ClickSimplePersos>();
+		selector.Start();
+		return menu;
+	}
+
 	static string Row(string name) {
 		List<string> row = new List<string>();
 		GameObject group = GameObject.Find(name);
@@ -133,24 +148,14 @@ public static class Program {
 		bola.OnTriggerEnter(destroyer.AddComponent<Collider>());
 		Console.WriteLine("11 Ball destroyed: still in the scene " + (GameObject.Find("pilota") != null));
 
-		// The character selection screen, between two other menu screens.
-		MenuController menu = Obj("Controller").AddComponent<MenuController>();
-		menu.pantalles = new[] { Obj("pantallaInici"), Obj("pantallaPersos"), Obj("pantallaJoc") };
-		menu.pantallaActual = 1;
-		menu.pantalles[0].SetActive(false);
-		menu.pantalles[2].SetActive(false);
-		persoSelector selector = Obj("perso").AddComponent<persoSelector>();
-		GameObject pivot = Obj("PivotSelected");
-		foreach (string name in new[] { "perso1", "perso2", "perso3", "perso4" }) Obj(name, pivot).AddComponent<ClickSimplePersos>();
-		ClickSimplePersos atras = Obj("atras_pantalla").AddComponent<ClickSimplePersos>();
-		ClickSimplePersos continuar = Obj("continuar_pantalla").AddComponent<ClickSimplePersos>();
-		selector.Start();
+		MenuController menu = Menu();
+		GameObject pivot = GameObject.Find("PivotSelected");
 		GameObject.Find("perso3").GetComponent<ClickSimplePersos>().OnMouseDown();
 		List<string> scales = new List<string>();
 		foreach (Transform child in pivot.transform) scales.Add(child.name + " " + child.localScale.x);
-		continuar.OnMouseDown();
+		GameObject.Find("continuar_pantalla").GetComponent<ClickSimplePersos>().OnMouseDown();
 		string next = menu.pantalles[menu.pantallaActual].name;
-		atras.OnMouseDown();
+		GameObject.Find("atras_pantalla").GetComponent<ClickSimplePersos>().OnMouseDown();
 		Console.WriteLine("12 Character selection: " + string.Join(", ", scales) + "; continuar: screen " + next + ", pick " + menu.numPersoEscollit + "; atras: screen " + menu.pantalles[menu.pantallaActual].name);
 	}
 }

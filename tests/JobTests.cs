@@ -223,21 +223,13 @@ public class JobTests : IDisposable {
 
 	[Fact]
 	public void Job12_CharacterPickAndMenuScreens() {
-		MenuController menu = Obj("Controller").AddComponent<MenuController>();
-		menu.pantalles = new[] { Obj("inici"), Obj("persos"), Obj("joc") };
-		menu.pantallaActual = 1;
-		menu.pantalles[0].SetActive(false);
-		menu.pantalles[2].SetActive(false);
-		persoSelector selector = Obj("perso").AddComponent<persoSelector>();
-		GameObject pivot = Obj("PivotSelected");
-		foreach (string name in new[] { "perso1", "perso2", "perso3", "perso4" }) Obj(name, pivot).AddComponent<ClickSimplePersos>();
-		selector.Start();
+		MenuController menu = Menu();
 		GameObject.Find("perso3").GetComponent<ClickSimplePersos>().OnMouseDown();
-		Assert.Equal(new float[] { 1, 1, 1.25f, 1 }, Children(pivot.transform).ConvertAll(t => t.localScale.x));
-		Obj("continuar_pantalla").AddComponent<ClickSimplePersos>().OnMouseDown();
+		Assert.Equal(new float[] { 1, 1, 1.25f, 1 }, Children(GameObject.Find("PivotSelected").transform).ConvertAll(t => t.localScale.x));
+		GameObject.Find("continuar_pantalla").GetComponent<ClickSimplePersos>().OnMouseDown();
 		Assert.Equal(new[] { false, false, true }, Array.ConvertAll(menu.pantalles, p => p.activeSelf));
 		Assert.Equal(2, menu.numPersoEscollit);
-		Obj("atras_pantalla").AddComponent<ClickSimplePersos>().OnMouseDown();
+		GameObject.Find("atras_pantalla").GetComponent<ClickSimplePersos>().OnMouseDown();
 		Assert.Equal(new[] { false, true, false }, Array.ConvertAll(menu.pantalles, p => p.activeSelf));
 	}
 }
