@@ -58,6 +58,28 @@ public static class Program {
 		return menu;
 	}
 
+	// Rows of lights and of signs, each from a placeholder under the level's container.
+	public static void Lights(GameObject container) {
+		posaLlums llums = Obj("llumsPlaceholder", container).AddComponent<posaLlums>();
+		llums.transform.position = new Vector3(10, 5, 0);
+		llums.prefab1 = Obj("llum");
+		llums.nomFutur = "filaLlums";
+		llums.numLLums = 4;
+		llums.separacioLLums = 3;
+		llums.Start();
+	}
+
+	public static void Signs(GameObject container) {
+		posaCartells cartells = Obj("cartellsPlaceholder", container).AddComponent<posaCartells>();
+		cartells.transform.position = new Vector3(0, 20, 1);
+		cartells.prefab1 = Obj("cartellA");
+		cartells.prefab2 = Obj("cartellB");
+		cartells.nomFutur = "filaCartells";
+		cartells.numLLums = 4;
+		cartells.separacioLLums = 2;
+		cartells.Start();
+	}
+
 	static string Row(string name) {
 		List<string> row = new List<string>();
 		GameObject group = GameObject.Find(name);
@@ -77,23 +99,10 @@ public static class Program {
 		Console.WriteLine("3 HUD points (457): " + Shown("centPunts", "decPunts", "uniPunts"));
 
 		GameObject level = Obj("nivell");
-		posaLlums llums = Obj("llumsPlaceholder", level).AddComponent<posaLlums>();
-		llums.transform.position = new Vector3(10, 5, 0);
-		llums.prefab1 = Obj("llum");
-		llums.nomFutur = "filaLlums";
-		llums.numLLums = 4;
-		llums.separacioLLums = 3;
-		llums.Start();
+		Lights(level);
 		Console.WriteLine("4 Light row " + Row("filaLlums"));
 
-		posaCartells cartells = Obj("cartellsPlaceholder", level).AddComponent<posaCartells>();
-		cartells.transform.position = new Vector3(0, 20, 0);
-		cartells.prefab1 = Obj("cartellA");
-		cartells.prefab2 = Obj("cartellB");
-		cartells.nomFutur = "filaCartells";
-		cartells.numLLums = 4;
-		cartells.separacioLLums = 2;
-		cartells.Start();
+		Signs(level);
 		Console.WriteLine("5 Sign row " + Row("filaCartells"));
 
 		posaDummies dummies = Obj("dummiesPlaceholder", level).AddComponent<posaDummies>();

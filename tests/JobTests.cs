@@ -90,37 +90,24 @@ public class JobTests : IDisposable {
 
 	[Fact]
 	public void Job4_LightRowReplacesThePlaceholder() {
-		posaLlums llums = Obj("placeholder", Obj("contenidor")).AddComponent<posaLlums>();
-		llums.transform.position = new Vector3(10, 5, 0);
-		llums.prefab1 = Obj("llum");
-		llums.nomFutur = "filaLlums";
-		llums.numLLums = 4;
-		llums.separacioLLums = 3;
-		llums.Start();
+		Lights(Obj("contenidor"));
 		List<Transform> row = Children(GameObject.Find("filaLlums").transform);
 		Assert.Equal(new float[] { 0, 3, 6, -3, -6 }, row.ConvertAll(t => t.position.x));
 		Assert.All(row, t => Assert.Equal("llum(Clone)", t.name));
 		Assert.Equal(new Vector3(10, 5, 0), GameObject.Find("filaLlums").transform.position);
 		Assert.Equal("contenidor", GameObject.Find("filaLlums").transform.parent.name);
-		Assert.Null(GameObject.Find("placeholder"));
+		Assert.Null(GameObject.Find("llumsPlaceholder"));
 	}
 
 	[Fact]
 	public void Job5_SignRowOfEitherPrefabThirteenBelow() {
-		posaCartells cartells = Obj("placeholder", Obj("contenidor")).AddComponent<posaCartells>();
-		cartells.transform.position = new Vector3(0, 20, 1);
-		cartells.prefab1 = Obj("cartellA");
-		cartells.prefab2 = Obj("cartellB");
-		cartells.nomFutur = "filaCartells";
-		cartells.numLLums = 4;
-		cartells.separacioLLums = 2;
-		cartells.Start();
+		Signs(Obj("contenidor"));
 		List<Transform> row = Children(GameObject.Find("filaCartells").transform);
 		Assert.Equal(new float[] { 0, 2, 4, -2, -4 }, row.ConvertAll(t => t.position.x));
 		Assert.All(row, t => Assert.Contains(t.name, new[] { "cartellA(Clone)", "cartellB(Clone)" }));
 		Assert.Equal(new Vector3(0, 7, 1), GameObject.Find("filaCartells").transform.position);
 		Assert.Equal("contenidor", GameObject.Find("filaCartells").transform.parent.name);
-		Assert.Null(GameObject.Find("placeholder"));
+		Assert.Null(GameObject.Find("cartellsPlaceholder"));
 	}
 
 	[Fact]
