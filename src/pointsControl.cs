@@ -80,7 +80,7 @@ public class PointsControl : MonoBehaviour {
 		if(minutes < 10){
 			minUniTemps.spriteId = minDecTemps.GetSpriteIdByName( minutes.ToString());
 			minDecTemps.spriteId = minUniTemps.GetSpriteIdByName( "0");
-		}else if(minutes < 99){
+		}else if(minutes < 100){
 			float uniMinuts = Mathf.Floor((float)( minutes/ 10));
 			double decMinuts = minutes - (uniMinuts*10);
 			Debug.Log("decMin "+uniMinuts+" uniMin "+decMinuts);

@@ -50,6 +50,9 @@ public class JobTests : IDisposable {
 		points.gestioTemps();
 		Assert.Equal("1 2 3 4", Shown(Clock));
 		Assert.Equal(754, points.getTemps());
+		Time.time = 100 + 99 * 60 + 5;
+		points.gestioTemps();
+		Assert.Equal("9 9 0 5", Shown(Clock));
 	}
 
 	[Fact]
