@@ -80,10 +80,15 @@ public static class Program {
 		cartells.Start();
 	}
 
+	public static List<Transform> Children(Transform parent) {
+		List<Transform> children = new List<Transform>();
+		foreach (Transform child in parent) children.Add(child);
+		return children;
+	}
+
 	static string Row(string name) {
-		List<string> row = new List<string>();
 		GameObject group = GameObject.Find(name);
-		foreach (Transform child in group.transform) row.Add(child.name + " " + child.position);
+		List<string> row = Children(group.transform).ConvertAll(child => child.name + " " + child.position);
 		return "at " + group.transform.position + ": " + string.Join(", ", row);
 	}
 
@@ -160,8 +165,7 @@ public static class Program {
 		MenuController menu = Menu();
 		GameObject pivot = GameObject.Find("PivotSelected");
 		GameObject.Find("perso3").GetComponent<ClickSimplePersos>().OnMouseDown();
-		List<string> scales = new List<string>();
-		foreach (Transform child in pivot.transform) scales.Add(child.name + " " + child.localScale.x);
+		List<string> scales = Children(pivot.transform).ConvertAll(child => child.name + " " + child.localScale.x);
 		GameObject.Find("continuar_pantalla").GetComponent<ClickSimplePersos>().OnMouseDown();
 		string next = menu.pantalles[menu.pantallaActual].name;
 		GameObject.Find("atras_pantalla").GetComponent<ClickSimplePersos>().OnMouseDown();

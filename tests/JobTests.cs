@@ -11,12 +11,6 @@ public class JobTests : IDisposable {
 		Time.time = 0;
 	}
 
-	static List<Transform> Children(Transform parent) {
-		List<Transform> children = new List<Transform>();
-		foreach (Transform child in parent) children.Add(child);
-		return children;
-	}
-
 	static readonly string[] Lives = { "vides1", "vides2", "vides3" };
 
 	[Fact]
