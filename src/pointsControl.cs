@@ -70,10 +70,10 @@ public class PointsControl : MonoBehaviour {
 			
 		}else if(segundos < 60){
 			
-			float uniSegundos = Mathf.Floor((float)( segundos / 10));
-			double decSegundos = segundos- (uniSegundos*10);
-			secUniTemps.spriteId = secUniTemps.GetSpriteIdByName( decSegundos.ToString());
-			secDecTemps.spriteId = secDecTemps.GetSpriteIdByName( uniSegundos.ToString());
+			float decSegundos = Mathf.Floor((float)( segundos / 10));
+			double uniSegundos = segundos- (decSegundos*10);
+			secUniTemps.spriteId = secUniTemps.GetSpriteIdByName( uniSegundos.ToString());
+			secDecTemps.spriteId = secDecTemps.GetSpriteIdByName( decSegundos.ToString());
 			
 		}
 		
@@ -81,11 +81,11 @@ public class PointsControl : MonoBehaviour {
 			minUniTemps.spriteId = minDecTemps.GetSpriteIdByName( minutes.ToString());
 			minDecTemps.spriteId = minUniTemps.GetSpriteIdByName( "0");
 		}else if(minutes < 100){
-			float uniMinuts = Mathf.Floor((float)( minutes/ 10));
-			double decMinuts = minutes - (uniMinuts*10);
-			Debug.Log("decMin "+uniMinuts+" uniMin "+decMinuts);
-			minDecTemps.spriteId = minDecTemps.GetSpriteIdByName( uniMinuts.ToString());
-			minUniTemps.spriteId = minUniTemps.GetSpriteIdByName( decMinuts.ToString());
+			float decMinuts = Mathf.Floor((float)( minutes/ 10));
+			double uniMinuts = minutes - (decMinuts*10);
+			Debug.Log("decMin "+decMinuts+" uniMin "+uniMinuts);
+			minDecTemps.spriteId = minDecTemps.GetSpriteIdByName( decMinuts.ToString());
+			minUniTemps.spriteId = minUniTemps.GetSpriteIdByName( uniMinuts.ToString());
 			
 		}
 		}
