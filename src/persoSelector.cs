@@ -62,8 +62,7 @@ public class persoSelector : MonoBehaviour {
 	/// </summary>
 	virtual public void clickComprover () {
 		foreach(Transform child in persoCont.transform){
-			var fill = child.transform.gameObject;
-			fill.GetComponent<ClickSimplePersos>().resetClick();
+			child.GetComponent<ClickSimplePersos>().resetClick();
 		}
 	}
 }

@@ -27,9 +27,9 @@ public class PointsControl : MonoBehaviour {
 	/// Only 0 to 3 are handled; any other value leaves the glove sprites unchanged.
 	/// </summary>
 	virtual public void gestioVides(double num){
-		vides1 = (tk2dSprite) GameObject.Find ("vides1").GetComponent <tk2dSprite>();
-		vides2 = (tk2dSprite) GameObject.Find ("vides2").GetComponent <tk2dSprite>();
-		vides3 = (tk2dSprite) GameObject.Find ("vides3").GetComponent <tk2dSprite>();
+		vides1 = GameObject.Find ("vides1").GetComponent <tk2dSprite>();
+		vides2 = GameObject.Find ("vides2").GetComponent <tk2dSprite>();
+		vides3 = GameObject.Find ("vides3").GetComponent <tk2dSprite>();
 		if (num == 0){
 			vides1.spriteId = vides1.GetSpriteIdByName ("guante_sin");
 			vides2.spriteId = vides2.GetSpriteIdByName ("guante_sin");
