@@ -24,14 +24,14 @@ public class posaDummies : MonoBehaviour {
 	}
 
 	virtual public void posemObjs(){
-		// Integer range gives 0 to 7, so the wall stack branch (q 1 or 5) runs about a quarter of
-		// the time; Round changes nothing here.
-		double q = Mathf.Round( Random.Range( 0, 8 ) );
+		// Integer range gives 0 to 7, so the wall stack branch (numAlea 1 or 5) runs about a
+		// quarter of the time.
+		double numAlea = Random.Range( 0, 8 );
 		double distrib = 1;
 		double cont = 0;
 		GameObject otroObj = new GameObject();
 
-		if(q==1||q==5){
+		if(numAlea==1||numAlea==5){
 			GameObject p = (GameObject)Instantiate(prefab3);
 			p.transform.position = new Vector3(0, 0, 0);
 			p.transform.localScale = new Vector3(4, 4, 4);

@@ -141,7 +141,6 @@ namespace UnityEngine {
 
 	public static class Mathf {
 		public static float Floor(float f) { return (float)System.Math.Floor(f); }
-		public static float Round(float f) { return (float)System.Math.Round(f); }
 	}
 
 	public static class Time {
